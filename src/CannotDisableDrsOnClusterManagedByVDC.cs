@@ -1,0 +1,15 @@
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Xml.Serialization;
+
+namespace EvteTo.Vim {
+    /// <summary>
+    /// Fault type with no members of its own; all fault data comes from RuntimeFault.
+    /// </summary>
+    public class CannotDisableDrsOnClusterManagedByVDC : RuntimeFault { 
+        public CannotDisableDrsOnClusterManagedByVDC() {
+        }
+    }
+
+
+}
