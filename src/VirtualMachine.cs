@@ -1,0 +1,7 @@
+namespace EvteTo.Vim {
+   public class VirtualMachine : ViewBase {
+      public VirtualMachine(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef) {
+      }
+   }
+}

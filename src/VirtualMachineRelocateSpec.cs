@@ -1,0 +1,4 @@
+namespace EvteTo.Vim {
+    public class VirtualMachineRelocateSpec : DynamicData {
+    }
+}
