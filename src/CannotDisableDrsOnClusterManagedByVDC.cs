@@ -1,7 +1,3 @@
-using System.Web.Services;
-using System.Web.Services.Description;
-using System.Xml.Serialization;
-
 namespace EvteTo.Vim {
     /// <summary>
     /// Fault type with no members of its own; all fault data comes from RuntimeFault.

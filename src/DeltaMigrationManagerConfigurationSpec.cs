@@ -1,8 +1,4 @@
 namespace EvteTo.Vim {
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    
-    
     /// <summary>
     /// para Base configuration spec for the Delta Migration Manager
     ///          </para>

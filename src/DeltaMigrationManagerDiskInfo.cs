@@ -1,9 +1,4 @@
 namespace EvteTo.Vim {
-    using System;
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    
-    
     /// <summary>
     /// para Half of a disk chain
     ///          </para>

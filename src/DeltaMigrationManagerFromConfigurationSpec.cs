@@ -1,9 +1,4 @@
 namespace EvteTo.Vim {
-    using System.Linq;
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    
-    
     /// <summary>
     /// para Configuration for DME "from" side
     ///          </para>

@@ -1,8 +1,4 @@
 namespace EvteTo.Vim {
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    
-    
     /// <summary>
     /// para This exposes the linked UMO for the corresponding entity.
     ///          </para>

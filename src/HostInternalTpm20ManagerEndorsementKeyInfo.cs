@@ -1,8 +1,4 @@
 namespace EvteTo.Vim {
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    
-    
     /// <summary>
     /// para An endorsement key public info
     ///          </para>

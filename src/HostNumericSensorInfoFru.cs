@@ -1,4 +1,3 @@
-using System;
 namespace EvteTo.Vim {
 /// <summary>
 /// Plain data record of a replaceable unit's identity; setters store values as given, with no

@@ -1,5 +1,4 @@
 using System;
-using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace EvteTo.Vim

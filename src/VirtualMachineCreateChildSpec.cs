@@ -1,7 +1,3 @@
-using System.Web.Services;
-using System.Web.Services.Description;
-using System.Xml.Serialization;
-
 namespace EvteTo.Vim {
     /// <summary>
     /// Settings for creating a child virtual machine. Every property is a plain field wrapper with
