@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Base configuration spec for the Delta Migration Manager
-    ///          </para>
+    /// Base configuration spec for the Delta Migration Manager
     /// </summary>
     public class DeltaMigrationManagerConfigurationSpec : DynamicData {
         

@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Half of a disk chain
-    ///          </para>
+    /// Half of a disk chain
     /// </summary>
     public class DeltaMigrationManagerDiskInfo : DynamicData {
         

@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Configuration for DME "from" side
-    ///          </para>
+    /// Configuration for DME "from" side
     /// </summary>
     public class DeltaMigrationManagerFromConfigurationSpec : DeltaMigrationManagerConfigurationSpec {
     }

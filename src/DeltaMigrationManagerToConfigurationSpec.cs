@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Configuration for DME "to" side
-    ///          </para>
+    /// Configuration for DME "to" side
     /// </summary>
     public class DeltaMigrationManagerToConfigurationSpec : DeltaMigrationManagerConfigurationSpec {
     }

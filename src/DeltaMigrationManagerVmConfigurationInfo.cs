@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Information per VM
-    ///          </para>
+    /// Information per VM
     /// </summary>
     public class DeltaMigrationManagerVmConfigurationInfo : DeltaMigrationManagerVmInfo {
         

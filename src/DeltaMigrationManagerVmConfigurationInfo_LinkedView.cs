@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para This exposes the linked UMO for the corresponding entity.
-    ///          </para>
+    /// This exposes the linked UMO for the corresponding entity.
     /// </summary>
     public class DeltaMigrationManagerVmConfigurationInfo_LinkedView {
         

@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para Base VM state structure for DME
-    ///          </para>
+    /// Base VM state structure for DME
     /// </summary>
     public class DeltaMigrationManagerVmInfo : DynamicData {
         

@@ -1,7 +1,6 @@
 namespace EvteTo.Vim {
     /// <summary>
-    /// para An endorsement key public info
-    ///          </para>
+    /// An endorsement key public info
     /// </summary>
     public class HostInternalTpm20ManagerEndorsementKeyInfo : DynamicData {
         
