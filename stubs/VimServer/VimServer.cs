@@ -69,7 +69,7 @@ namespace Stubs
             }
             catch (KeyNotFoundException notFound)
             {
-               context.Response.StatusCode = 500;
+               context.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
                body = new XElement(Soap + "Fault",
                   new XElement("faultcode", "soap:Server"),
                   new XElement("faultstring", notFound.Message),
